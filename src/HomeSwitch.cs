@@ -1,3 +1,4 @@
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -132,8 +133,9 @@ public class HomeSwitch : MonoBehaviour {
 
 	public void SetCamOffset(string offset) {
 		// On a parse failure TryParse writes 0, so unreadable text jumps the camera to the far
-		// offset instead of leaving it in place.
-		float.TryParse(offset, out camOffsetFactor);
+		// offset instead of leaving it in place. The text has a point as decimal separator,
+		// whatever the device's locale.
+		float.TryParse(offset, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out camOffsetFactor);
 	}
 
 	/// <summary>
@@ -636,8 +638,8 @@ public class HomeSwitch : MonoBehaviour {
 		// parts make float.Parse throw.
 		string[] xyArray = xy.Split(',');
 		Vector3 touch = new Vector3( 
-			float.Parse(xyArray[0]), 
-			Screen.height - float.Parse(xyArray[1]), 
+			float.Parse(xyArray[0], CultureInfo.InvariantCulture), 
+			Screen.height - float.Parse(xyArray[1], CultureInfo.InvariantCulture), 
 			0);
 		// The readout is optional, and without it the parsed touch is simply dropped.
 		if (touchCoord != null) {

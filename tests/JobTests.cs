@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -15,6 +16,22 @@ public class JobTests {
 
 	internal static GameObject[] Tagged(string tag) {
 		return GameObject.FindGameObjectsWithTag(tag);
+	}
+
+	/// <summary>
+	/// Runs the action as on a device whose locale writes 1.000,5 for 1000.5.
+	/// </summary>
+	private static void InCommaLocale(Action action) {
+		CultureInfo before = CultureInfo.CurrentCulture;
+		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		comma.NumberFormat.NumberGroupSeparator = ".";
+		CultureInfo.CurrentCulture = comma;
+		try {
+			action();
+		} finally {
+			CultureInfo.CurrentCulture = before;
+		}
 	}
 
 	private LensFlare[] Flares() {
@@ -86,6 +103,11 @@ public class JobTests {
 		Host.Run("SetSimulateCamOffset RIGHT");
 		Host.Run("300");
 		Assert.Equal(4f, home.transform.position.x, 3);
+		// The stops are read alike whatever the device's locale.
+		Host.Run("SetCamOffset 0.5");
+		InCommaLocale(() => Host.Run("SetSimulateCamOffset LEFT"));
+		Host.Run("300");
+		Assert.Equal(2f, home.transform.position.x, 3);
 	}
 
 	[Fact]
@@ -147,5 +169,10 @@ public class JobTests {
 	public void TouchShowsXAndTheYFromTheTop() {
 		Host.Run("SendTouchXY 120,40");
 		Assert.Equal("(120," + (Screen.height - 40) + ")", home.touchCoord.text);
+		// The readout writes the number as the device's locale does.
+		InCommaLocale(() => {
+			Host.Run("SendTouchXY 120.5,40");
+			Assert.Equal("(" + 120.5f + "," + (Screen.height - 40) + ")", home.touchCoord.text);
+		});
 	}
 }
