@@ -185,12 +185,9 @@ public class HomeSwitch : MonoBehaviour {
 	/// "yes" turns the Accel component off, and any other value turns it on.
 	/// </summary>
 	public void SetAccel(string opt) {
-		bool check;
 		if(opt == "yes"){
-			check = false;
 			accamera1.GetComponent<Accel>().enabled = false;
 		} else {
-			check = true;			
 			accamera1.GetComponent<Accel>().enabled = true;
 		}
 	}
