@@ -172,12 +172,12 @@ public class HomeSwitch : MonoBehaviour {
 		} else {
 			check = false;
 		}
-		GameObject[] Rotate1;
+		GameObject[] cubes;
 		// Every object tagged CubeTag must carry a Rotate component. Otherwise GetComponent
 		// returns null and the call throws.
-		Rotate1 = GameObject.FindGameObjectsWithTag("CubeTag");
-		foreach(GameObject cubedude in Rotate1){
-			cubedude.GetComponent<Rotate>().SetRotation(check);
+		cubes = GameObject.FindGameObjectsWithTag("CubeTag");
+		foreach(GameObject cube in cubes){
+			cube.GetComponent<Rotate>().SetRotation(check);
 		}
 	}
 	
@@ -368,9 +368,9 @@ public class HomeSwitch : MonoBehaviour {
 		} else {
 			check = false;
 		}
-		GameObject[] Aster1;
-		Aster1 = GameObject.FindGameObjectsWithTag("AsterTag");
-		foreach(GameObject asteroid in Aster1){
+		GameObject[] asteroids;
+		asteroids = GameObject.FindGameObjectsWithTag("AsterTag");
+		foreach(GameObject asteroid in asteroids){
 			// Only the renderer is toggled, so hidden asteroids stay in the scene with their other
 			// components still running.
 			asteroid.renderer.enabled = check;
@@ -395,9 +395,9 @@ public class HomeSwitch : MonoBehaviour {
 			flare4.active = false;
 			flare5.active = false;
 		}
-		GameObject[] Ship1;
-		Ship1 = GameObject.FindGameObjectsWithTag("ShipTag");
-		foreach(GameObject spaceship in Ship1){
+		GameObject[] ships;
+		ships = GameObject.FindGameObjectsWithTag("ShipTag");
+		foreach(GameObject spaceship in ships){
 			spaceship.renderer.enabled = check;
 		}
 	}
@@ -411,7 +411,7 @@ public class HomeSwitch : MonoBehaviour {
 		if(opt == "Earth"){
 		GameObject[] Color;
 		Color = GameObject.FindGameObjectsWithTag("PlanetTag");
-		foreach(GameObject earthnoclouds in Color){
+		foreach(GameObject earth in Color){
 		// The material accessor hands back this renderer's own material, so only this planet's
 		// look changes.
 		planet.renderer.material.mainTexture = earthtexture;
