@@ -199,9 +199,9 @@ public class HomeSwitch : MonoBehaviour {
 	/// </summary>
 	public void ChangeCameraColor(string opt){
 		if(opt == "Cam1"){
-		GameObject[] Color1;
-		Color1 = GameObject.FindGameObjectsWithTag("CameraTag");
-		foreach(GameObject camera1 in Color1){
+		GameObject[] cameras;
+		cameras = GameObject.FindGameObjectsWithTag("CameraTag");
+		foreach(GameObject camera1 in cameras){
 		Camera2.active = true;
 		Camera1.active = false;
 		Camera3.active = false;
@@ -215,9 +215,9 @@ public class HomeSwitch : MonoBehaviour {
 		}
 	}
 		if(opt == "Cam2"){
-		GameObject[] Color1;
-		Color1 = GameObject.FindGameObjectsWithTag("CameraTag");
-		foreach(GameObject camera2 in Color1){
+		GameObject[] cameras;
+		cameras = GameObject.FindGameObjectsWithTag("CameraTag");
+		foreach(GameObject camera2 in cameras){
 		Camera1.active = true;
 		Camera2.active = false;
 		Camera3.active = false;
@@ -231,9 +231,9 @@ public class HomeSwitch : MonoBehaviour {
 		}
 	}
 		if(opt == "Cam3"){
-		GameObject[] Color1;
-		Color1 = GameObject.FindGameObjectsWithTag("CameraTag");
-		foreach(GameObject camera3 in Color1){
+		GameObject[] cameras;
+		cameras = GameObject.FindGameObjectsWithTag("CameraTag");
+		foreach(GameObject camera3 in cameras){
 		Camera3.active = true;
 		Camera2.active = false;
 		Camera1.active = false;
@@ -247,9 +247,9 @@ public class HomeSwitch : MonoBehaviour {
 		}
 	}
 		if(opt == "Cam4"){
-		GameObject[] Color1;
-		Color1 = GameObject.FindGameObjectsWithTag("CameraTag");
-		foreach(GameObject camera4 in Color1){
+		GameObject[] cameras;
+		cameras = GameObject.FindGameObjectsWithTag("CameraTag");
+		foreach(GameObject camera4 in cameras){
 		Camera3.active = false;
 		Camera4.active = true;
 		Camera2.active = false;
@@ -263,9 +263,9 @@ public class HomeSwitch : MonoBehaviour {
 		}
 	}
 		if(opt == "Cam5"){
-		GameObject[] Color1;
-		Color1 = GameObject.FindGameObjectsWithTag("CameraTag");
-		foreach(GameObject camera5 in Color1){
+		GameObject[] cameras;
+		cameras = GameObject.FindGameObjectsWithTag("CameraTag");
+		foreach(GameObject camera5 in cameras){
 		Camera3.active = false;
 		Camera4.active = false;
 		Camera5.active = true;
@@ -279,9 +279,9 @@ public class HomeSwitch : MonoBehaviour {
 		}
 	}
 		if(opt == "Cam6"){
-		GameObject[] Color1;
-		Color1 = GameObject.FindGameObjectsWithTag("CameraTag");
-		foreach(GameObject camera6 in Color1){
+		GameObject[] cameras;
+		cameras = GameObject.FindGameObjectsWithTag("CameraTag");
+		foreach(GameObject camera6 in cameras){
 		Camera3.active = false;
 		Camera4.active = false;
 		Camera5.active = false;
@@ -295,9 +295,9 @@ public class HomeSwitch : MonoBehaviour {
 		}
 	}
 		if(opt == "Cam7"){
-		GameObject[] Color1;
-		Color1 = GameObject.FindGameObjectsWithTag("CameraTag");
-		foreach(GameObject camera7 in Color1){
+		GameObject[] cameras;
+		cameras = GameObject.FindGameObjectsWithTag("CameraTag");
+		foreach(GameObject camera7 in cameras){
 		Camera3.active = false;
 		Camera4.active = false;
 		Camera5.active = false;
@@ -311,9 +311,9 @@ public class HomeSwitch : MonoBehaviour {
 		}
 	}
 		if(opt == "Cam8"){
-		GameObject[] Color1;
-		Color1 = GameObject.FindGameObjectsWithTag("CameraTag");
-		foreach(GameObject camera8 in Color1){
+		GameObject[] cameras;
+		cameras = GameObject.FindGameObjectsWithTag("CameraTag");
+		foreach(GameObject camera8 in cameras){
 		Camera3.active = false;
 		Camera4.active = false;
 		Camera5.active = false;
@@ -327,9 +327,9 @@ public class HomeSwitch : MonoBehaviour {
 		}
 	}
 		if(opt == "Cam9"){
-		GameObject[] Color1;
-		Color1 = GameObject.FindGameObjectsWithTag("CameraTag");
-		foreach(GameObject camera9 in Color1){
+		GameObject[] cameras;
+		cameras = GameObject.FindGameObjectsWithTag("CameraTag");
+		foreach(GameObject camera9 in cameras){
 		Camera3.active = false;
 		Camera4.active = false;
 		Camera5.active = false;
@@ -343,9 +343,9 @@ public class HomeSwitch : MonoBehaviour {
 		}
 	}
 		if(opt == "Cam10"){
-		GameObject[] Color1;
-		Color1 = GameObject.FindGameObjectsWithTag("CameraTag");
-		foreach(GameObject camera10 in Color1){
+		GameObject[] cameras;
+		cameras = GameObject.FindGameObjectsWithTag("CameraTag");
+		foreach(GameObject camera10 in cameras){
 		Camera3.active = false;
 		Camera4.active = false;
 		Camera5.active = false;
